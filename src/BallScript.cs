@@ -53,6 +53,7 @@ public class BallScript : MonoBehaviour {
 		
 		/*Audio element with PlayerSetting Value*/
 		LoadSounds();
+		LineRender();
 		// Effect volume comes from saved settings and defaults to full (1).
 		audio.volume = PlayerPrefs.GetFloat("FxVolume",1);
 	}
@@ -156,6 +157,7 @@ public class BallScript : MonoBehaviour {
 							{
 								@object.transform.position = new Vector3(@object.transform.position.x,centrY, @object.transform.position.z);
 							}
+							DrawLine();
 					}
 					
 					else if(touch.phase == TouchPhase.Ended && (centrY-@object.transform.position.y) > 0)

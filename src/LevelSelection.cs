@@ -102,7 +102,7 @@ public class LevelSelection : MonoBehaviour {
 		Application.LoadLevel("LevelThirteen");
 		
 		if(GUILayout.Button(bOpen[13],"Level:14",GUILayout.Height(bOpen[0].width)) && levelLock[13])
-		Application.LoadLevel("LevelFourTeen");
+		Application.LoadLevel("LevelFourteen");
 		
 		if(GUILayout.Button(bOpen[14],"Level:15",GUILayout.Height(bOpen[0].width)) && levelLock[14])
 		Application.LoadLevel("LevelFifteen");

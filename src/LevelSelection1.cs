@@ -108,10 +108,10 @@ public class LevelSelection1 : MonoBehaviour
                 bOpen[i] = 0;
 
                 //gets the grade the level, adds to bOpen to add star or nonstar to the button
-                int a = PlayerPrefs.GetInt("Level " + (i + 1), 0);
-                // The grade is read from a different key than the unlock flag: "Level " with a
-                // space and the 1-based number, while unlocks use "Level" with no space and the
-                // 0-based index. Grades 3, 2 and 1 map to custom styles 5, 4 and 3, and any other
+                int a = PlayerPrefs.GetInt("级别 " + (i + 1), 0);
+                // The grade is read from the key MainScript.SaveScore writes: "级别 " and the
+                // 1-based number, while unlocks use "Level" with no space and the 0-based index.
+                // Grades 3, 2 and 1 map to custom styles 5, 4 and 3, and any other
                 // value, including a missing key, maps to style 0.
                 if (a == 3)
                     bOpen[i] = 5;
@@ -406,7 +406,7 @@ public class LevelSelection1 : MonoBehaviour
             {
                 audio.clip = sSelect;
                 audio.Play();
-                Application.LoadLevel("LevelFourTeen");
+                Application.LoadLevel("LevelFourteen");
             }
             else
             {
