@@ -15,7 +15,7 @@ public static class Program {
 	}
 
 	public static string Start(string prefsFile){
-		if(Host.scenes.Count == 0)
+		if(!Host.scenes.ContainsKey("PlayMain"))
 			Scenes.Register();
 		Host.prefsFile = prefsFile;
 		Host.Start("PlayMain");

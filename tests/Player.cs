@@ -58,6 +58,10 @@ public class Player {
 		Do("wait " + frames);
 	}
 
+	public static string Text(string name){
+		return ((TextMesh)GameObject.Find(name).GetComponent(typeof(TextMesh))).text;
+	}
+
 	public static Transform Find(string name){
 		GameObject go = GameObject.Find(name);
 		return go != null ? go.transform : null;
