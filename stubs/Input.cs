@@ -44,7 +44,7 @@ namespace UnityEngine {
 			if(Host.scenes.ContainsKey(name))
 				Host.pendingLoad = name;
 			else
-				Debug.Log("error: no scene named '" + name + "'");
+				Host.logs.Add("error: no scene named '" + name + "'");
 		}
 
 		public static void Quit(){

@@ -57,7 +57,7 @@ namespace UnityEngine {
 		public float x, y, z, w;
 		public static Quaternion identity = new Quaternion(0, 0, 0, 1);
 
-		public Quaternion(float x, float y, float z, float w){
+		internal Quaternion(float x, float y, float z, float w){
 			this.x = x;
 			this.y = y;
 			this.z = z;
@@ -146,13 +146,6 @@ namespace UnityEngine {
 
 	public struct Color {
 		public float r, g, b, a;
-		public static Color black = new Color(0, 0, 0, 1);
-
-		public Color(float r, float g, float b, float a){
-			this.r = r;
-			this.g = g;
-			this.b = b;
-			this.a = a;
-		}
+		public static Color black = new Color { a = 1 };
 	}
 }
