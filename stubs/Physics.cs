@@ -89,9 +89,11 @@ namespace UnityEngine {
 					continue;
 				go.transform.position = go.transform.position + body.velocity * Time.deltaTime;
 				Collider mine = (Collider)go.GetComponent(typeof(Collider));
+				if(mine == null)
+					continue;
 				foreach(GameObject other in Host.objects.ToArray()){
 					Collider theirs = (Collider)other.GetComponent(typeof(Collider));
-					if(mine == null || theirs == null || theirs == mine)
+					if(theirs == null || theirs == mine)
 						continue;
 					if(!mine.Overlaps(theirs))
 						touching.Remove((mine, theirs));
