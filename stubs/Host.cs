@@ -107,9 +107,9 @@ namespace UnityEngine {
 						Send(b, message);
 		}
 
-		internal static void SendAll(GameObject go, string message, object arg){
+		internal static void SendAll(GameObject go, string message, params object[] args){
 			foreach(Component c in go.components.ToArray())
-				Send(c, message, arg);
+				Send(c, message, args);
 		}
 
 		// Calls the behaviour's method of that name, whatever its access; what it throws is logged.

@@ -94,8 +94,7 @@ namespace UnityEngine {
 
 		internal void Wake(){
 			if(live && !Host.building)
-				foreach(Component c in components.ToArray())
-					Host.Send(c, "Awake");
+				Host.SendAll(this, "Awake");
 		}
 	}
 
