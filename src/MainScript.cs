@@ -154,6 +154,7 @@ public class MainScript : MonoBehaviour {
 			}
 			else
 			{
+				Time.timeScale =1;
 				Application.LoadLevel("LevelSelection");		
 			}
 		}		
@@ -225,11 +226,11 @@ public class MainScript : MonoBehaviour {
 		{
 			if(!GameStart &&(!GamePaused))
 				LevelStart();
-			else	
-				timer -= Time.deltaTime/2;
+			else if(Event.current.type == EventType.Repaint)
+				timer -= Time.deltaTime;
 			// Example: timer 75.0 gives minutes "01" and seconds "15".
 			minutes = Mathf.Floor(timer / 60).ToString("00");
-			seconds = (timer % 60).ToString("00");
+			seconds = Mathf.Floor(timer % 60).ToString("00");
 		}
 		else {
 			minutes = "00";
@@ -271,9 +272,10 @@ public class MainScript : MonoBehaviour {
 		if(GUI.Button(new Rect(PopUpBg.width/2-(bRetry.width/2) , PopUpBg.height - bRetry.height/2-80, bRetry.width, bRetry.height),"行", guiSkin.customStyles[10])) {  
 			audio.clip = SMenu;
 			audio.Play();
-			// Leaving does not touch Time.timeScale, which is never changed on this path.
 			finalLevel = false;
 			BallScript.setGameOver(false);
+			// Restored before loading, as the pause may have stopped time on this screen.
+			Time.timeScale =1;
 			Application.LoadLevel("LevelSelection");					
 		}		
 		GUI.Button(new Rect(0, 100, PopUpBg.width, 170),"更多关卡\n即将推出!",	guiSkin.customStyles[12]);
@@ -301,7 +303,8 @@ public class MainScript : MonoBehaviour {
 		if(GUI.Button(new Rect(PopUpBg.width/2+50 , PopUpBg.height - bMenu.height- 40, bMenu.width, bMenu.height),"简历", guiSkin.customStyles[10])) {
 			audio.clip = SMenu;
 			audio.Play();
-			BallScript.setGameOver(false);
+			// Balls stay stopped before 播放 and once the clock has run out.
+			BallScript.setGameOver(!GameStart || timer <0);
 			GamePaused =false;
 			Time.timeScale =1;
 		}				
@@ -327,9 +330,9 @@ public class MainScript : MonoBehaviour {
 		if(timer > 40)
 			PlayerPrefs.SetInt(getLevel(), 3); //3 stars
 		else if (timer >30)
-			PlayerPrefs.SetInt(getLevel(), 2); //2 stars
+			PlayerPrefs.SetInt(getLevel(), Math.Max(2, PlayerPrefs.GetInt(getLevel(), 0))); //2 stars, unless more were saved
 		else if (timer >=0)
-			PlayerPrefs.SetInt(getLevel(), 1); //1 star
+			PlayerPrefs.SetInt(getLevel(), Math.Max(1, PlayerPrefs.GetInt(getLevel(), 0))); //1 star, unless more were saved
 
 	}
 	

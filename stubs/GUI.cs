@@ -1,11 +1,19 @@
 // Stand-in for the Unity engine's immediate-mode GUI (GUI, GUILayout, GUILayoutOption, GUIStyle,
-// GUISkin), written from how the scripts call it; not the engine itself. Nothing is drawn: every
+// GUISkin, Event), written from how the scripts call it; not the engine itself. Nothing is drawn: every
 // control is recorded with its screen rectangle, and the host's queued click presses the first
 // button that holds it.
 using System;
 using System.Collections.Generic;
 
 namespace UnityEngine {
+
+	public enum EventType { Layout, MouseDown, MouseUp, Repaint }
+
+	// The event that the current OnGUI pass handles.
+	public class Event {
+		public static Event current = new Event();
+		public EventType type;
+	}
 
 	public class GUIStyle {
 		public string name = "";
@@ -65,9 +73,9 @@ namespace UnityEngine {
 			return Take(Record(kind, label, style, r)) && enabled;
 		}
 
-		// The frame's click goes to the first control that holds it.
+		// The frame's click goes, on its MouseUp pass, to the first control that holds it.
 		static bool Take(Rect s){
-			if(Host.click == null || Host.clickTaken || !s.Contains(Host.click.Value))
+			if(Event.current.type != EventType.MouseUp || Host.clickTaken || !s.Contains(Host.click.Value))
 				return false;
 			Host.clickTaken = true;
 			return true;

@@ -86,10 +86,14 @@ namespace UnityEngine {
 			Physics.Step();
 			Broadcast("Update");
 			Broadcast("LateUpdate");
-			controls.Clear();
-			GUI.Begin();
+			// OnGUI runs once for each event: Layout, a click's MouseDown and MouseUp, then Repaint.
 			clickTaken = false;
-			Broadcast("OnGUI");
+			foreach(EventType type in click != null ? new[] { EventType.Layout, EventType.MouseDown, EventType.MouseUp, EventType.Repaint } : new[] { EventType.Layout, EventType.Repaint }){
+				Event.current.type = type;
+				controls.Clear();
+				GUI.Begin();
+				Broadcast("OnGUI");
+			}
 			foreach(GameObject go in destroyed)
 				objects.Remove(go);
 			destroyed.Clear();

@@ -28,9 +28,12 @@ public class LevelTests {
 		p.Do("wait 100");
 		Assert.Contains("\"01:00\"", p.screen);
 		p.Click("播放");
-		p.Do("wait 200");
-		Assert.Contains("\"00:58\"", p.screen);
+		p.Do("wait 225");
+		Assert.Contains("\"00:55\"", p.screen);
 		Assert.DoesNotContain("播放", p.screen);
+		for(int i = 0; i < 50; i++)
+			p.Do("click 400 300");
+		Assert.Contains("\"00:53\"", p.screen);
 	}
 
 	[Fact]
@@ -109,7 +112,7 @@ public class LevelTests {
 		PlayerPrefs.SetInt("LevelOne", 500);
 		p.Enter(1);
 		p.Click("播放");
-		p.Do("wait 2500");
+		p.Do("wait 1000");
 		ClearAll(p);
 		Assert.Contains("sound Sounds/LevelCleared", p.screen);
 		Assert.Contains("\"级别清除!!!\"", p.screen);
@@ -130,7 +133,9 @@ public class LevelTests {
 		Assert.Contains("sound Sounds/LevelCleared", p.screen);
 		p.Click("下一个");
 		Assert.Contains("\"更多关卡\\n即将推出!\"", p.screen);
+		p.Do("key escape");
 		Assert.StartsWith("scene LevelSelection", p.Click("行"));
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	[Fact]
@@ -170,5 +175,9 @@ public class LevelTests {
 
 		p.Click(p.Level(1));
 		Assert.StartsWith("scene LevelSelection", p.Do("key escape"));
+		p.Click(p.Level(1));
+		p.Click("MainScript.14");
+		Assert.StartsWith("scene LevelSelection", p.Do("key escape"));
+		Assert.Equal(1f, Time.timeScale);
 	}
 }
