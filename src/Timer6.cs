@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -32,7 +31,7 @@ public class Timer6 : MonoBehaviour
 
     public virtual void Start()
     {
-        ballTime6.text = RuntimeServices.op_Addition(bTime, string.Empty);
+        ballTime6.text = bTime + "";
     }
 
     public virtual void Update()
@@ -49,7 +48,7 @@ public class Timer6 : MonoBehaviour
             bTime += Time.deltaTime;
             TLastCall += Time.deltaTime;
             var rTime = Mathf.Round(bTime);
-            ballTime6.text = RuntimeServices.op_Addition(rTime, string.Empty);
+            ballTime6.text = rTime + "";
 
             if (TLastCall >= 4.5f)
             {
@@ -62,7 +61,7 @@ public class Timer6 : MonoBehaviour
     public static float ScaleDown(string name)
     {
         var gameObject = GameObject.Find(name);
-        Debug.Log(RuntimeServices.op_Addition("Before", gameObject.transform.localScale.y));
+        Debug.Log("Before" + gameObject.transform.localScale.y);
         var kl = BallScript.BallForce();
         var scale = gameObject.transform.localScale;
         scale.x -= kl;
