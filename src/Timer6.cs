@@ -60,31 +60,31 @@ public class Timer6 : MonoBehaviour
 
     public static float ScaleDown(string name)
     {
-        var gameObject = GameObject.Find(name);
-        Debug.Log("Before" + gameObject.transform.localScale.y);
-        var kl = BallScript.BallForce();
-        var scale = gameObject.transform.localScale;
-        scale.x -= kl;
-        scale.y -= kl;
-        gameObject.transform.localScale = scale;
+        var target = GameObject.Find(name);
+        Debug.Log("Before" + target.transform.localScale.y);
+        var bf = BallScript.BallForce();
+        var scale = target.transform.localScale;
+        scale.x -= bf;
+        scale.y -= bf;
+        target.transform.localScale = scale;
         // bTime is static, so a hit on any ball costs every Timer6 the five seconds.
         bTime -= 5;
         // Returns 1 while the ball's x scale stays above 1 after shrinking, 0 once it is 1 or
         // smaller.
-        return (!(gameObject.transform.localScale.x <= 1)) ? 1f : 0f;
+        return (!(target.transform.localScale.x <= 1)) ? 1f : 0f;
     }
 
     public virtual void ScaleObject(string name)
     {
-        var gameObject = GameObject.Find(name);
+        var target = GameObject.Find(name);
         // Growth is checked before adding, so the x scale can reach MaxScale + 1, e.g. 5.5 grows
         // to 6.5 only if 5.5 <= MaxScale.
-        if (!(gameObject.transform.localScale.x > MaxScale))
+        if (!(target.transform.localScale.x > MaxScale))
         {
-            var scale = gameObject.transform.localScale;
+            var scale = target.transform.localScale;
             scale.x += 1;
             scale.y += 1;
-            gameObject.transform.localScale = scale;
+            target.transform.localScale = scale;
         }
     }
 
