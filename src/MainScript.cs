@@ -92,15 +92,15 @@ public class MainScript : MonoBehaviour {
 			GameObject Ball = GameObject.Find("Sphere"+i);
 			
 			// Create Time
-			GameObject timer = GameObject.Find("Timer"+i);
-			timer.transform.position = Ball.transform.position;
+			GameObject ballTimer = GameObject.Find("Timer"+i);
+			ballTimer.transform.position = Ball.transform.position;
 			// The loop runs from 6 down to 0, so dTimer ends up on the lowest-numbered sphere
 			// present.
-			dTimer = (TextMesh)timer.GetComponent(typeof(TextMesh));
+			dTimer = (TextMesh)ballTimer.GetComponent(typeof(TextMesh));
 		}
 		// Static fields survive scene loads, so the countdown, score and flags must be reset here
 		// for retry and next-level reloads to start fresh.
-		timer = 60;
+		timer = Maxtime;
 		HighScore = PlayerPrefs.GetInt(Application.loadedLevelName,0);
 		Points=0;
 		
@@ -355,8 +355,8 @@ public class MainScript : MonoBehaviour {
 		// Scales the 800x1280 layout to the real screen. Example: on 400x640, both factors are
 		// 0.5, so a 96-pixel button draws at 48.
 		var resizeRatio = new Vector2(
-			Screen.width/ System.Convert.ToSingle(screenWidth),
-			Screen.height/ System.Convert.ToSingle(screenHeight)
+			Screen.width/ (float)screenWidth,
+			Screen.height/ (float)screenHeight
 			);
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(resizeRatio.x, resizeRatio.y, 1));
 	}//End of AutoResize
