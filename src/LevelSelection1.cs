@@ -13,14 +13,10 @@ public class LevelSelection1 : MonoBehaviour
     //holds what level number
     public string[] levelNum = new string[20];
     //background holders
-    public Texture bLocked;
-    public Texture background;
-    public Texture bBack;
-    public Texture bMenu;
-    //locked
-    //background
-    //back
-    //menu
+    public Texture bLocked; //locked
+    public Texture background; //background
+    public Texture bBack; //back
+    public Texture bMenu; //menu
     //swiping level screen variables
     public float drawPosX;
     public float initPosX;
@@ -36,14 +32,11 @@ public class LevelSelection1 : MonoBehaviour
     public int bheight;
     public int bwidth;
     //soundclips
-    public AudioClip sLocked;
-    public AudioClip sSelect;
-    public AudioClip SMenu;
+    public AudioClip sLocked; //sound for locked level
+    public AudioClip sSelect; //sound for level selection
+    public AudioClip SMenu; //sound for menu
 
 
-    //sound for locked level
-    //sound for level selection
-    //sound for menu
     // Use this for initialization
     public virtual void Start()
     {
@@ -53,7 +46,7 @@ public class LevelSelection1 : MonoBehaviour
         ndScreen = false;
 
         margin = 10;
-        string getKey = default(string);
+        string getKey;
 
         // This centers the 658-wide level grid on the 800-wide layout. For example, 800 / 2 - 329
         // = 71. The width 658 is four buttons of 157 plus three margins of 10.
@@ -108,16 +101,16 @@ public class LevelSelection1 : MonoBehaviour
                 bOpen[i] = 0;
 
                 //gets the grade the level, adds to bOpen to add star or nonstar to the button
-                int a = PlayerPrefs.GetInt("级别 " + (i + 1), 0);
+                int stars = PlayerPrefs.GetInt("级别 " + (i + 1), 0);
                 // The grade is read from the key MainScript.SaveScore writes: "级别 " and the
                 // 1-based number, while unlocks use "Level" with no space and the 0-based index.
                 // Grades 3, 2 and 1 map to custom styles 5, 4 and 3, and any other
                 // value, including a missing key, maps to style 0.
-                if (a == 3)
+                if (stars == 3)
                     bOpen[i] = 5;
-                else if (a == 2)
+                else if (stars == 2)
                     bOpen[i] = 4;
-                else if (a == 1)
+                else if (stars == 1)
                     bOpen[i] = 3;
                 else
                     bOpen[i] = 0;
