@@ -230,14 +230,14 @@ public class LevelSelection1 : MonoBehaviour
         // Button positions follow column = index % 4 and row = index / 4. Each step is bwidth +
         // margin across (167) or bheight + margin down (165). Level 1 never checks levelLock,
         // because Start always unlocks it.
-        if (GUI.Button(new Rect(0, 0, bwidth, bheight), string.Empty + levelNum[0], LevelSkin.customStyles[bOpen[0]]))
+        if (GUI.Button(new Rect(0, 0, bwidth, bheight), levelNum[0], LevelSkin.customStyles[bOpen[0]]))
         {
             audio.clip = sSelect;
             audio.Play();
             Application.LoadLevel("LevelOne");
         }
         //2
-        if (GUI.Button(new Rect(bwidth + margin, 0, bwidth, bheight), string.Empty + levelNum[1], LevelSkin.customStyles[bOpen[1]]))
+        if (GUI.Button(new Rect(bwidth + margin, 0, bwidth, bheight), levelNum[1], LevelSkin.customStyles[bOpen[1]]))
             if (levelLock[1] == true)
             {
                 audio.clip = sSelect;
@@ -250,7 +250,7 @@ public class LevelSelection1 : MonoBehaviour
                 audio.Play();
             }
         //3
-        if (GUI.Button(new Rect((bwidth + margin) * 2f, 0, bwidth, bheight), string.Empty + levelNum[2], LevelSkin.customStyles[bOpen[2]]))
+        if (GUI.Button(new Rect((bwidth + margin) * 2f, 0, bwidth, bheight), levelNum[2], LevelSkin.customStyles[bOpen[2]]))
             if (levelLock[2] == true)
             {
                 audio.clip = sSelect;
@@ -263,7 +263,7 @@ public class LevelSelection1 : MonoBehaviour
                 audio.Play();
             }
         //4
-        if (GUI.Button(new Rect((bwidth + margin) * 3f, 0, bwidth, bheight), string.Empty + levelNum[3], LevelSkin.customStyles[bOpen[3]]))
+        if (GUI.Button(new Rect((bwidth + margin) * 3f, 0, bwidth, bheight), levelNum[3], LevelSkin.customStyles[bOpen[3]]))
             if (levelLock[3] == true)
             {
                 audio.clip = sSelect;
@@ -276,7 +276,7 @@ public class LevelSelection1 : MonoBehaviour
                 audio.Play();
             }
         //5
-        if (GUI.Button(new Rect(0, bheight + margin, bwidth, bheight), string.Empty + levelNum[4], LevelSkin.customStyles[bOpen[4]]))
+        if (GUI.Button(new Rect(0, bheight + margin, bwidth, bheight), levelNum[4], LevelSkin.customStyles[bOpen[4]]))
             if (levelLock[4] == true)
             {
                 audio.clip = sSelect;
@@ -289,7 +289,7 @@ public class LevelSelection1 : MonoBehaviour
                 audio.Play();
             }
         //6
-        if (GUI.Button(new Rect(bwidth + margin, bheight + margin, bwidth, bheight), string.Empty + levelNum[5], LevelSkin.customStyles[bOpen[5]]))
+        if (GUI.Button(new Rect(bwidth + margin, bheight + margin, bwidth, bheight), levelNum[5], LevelSkin.customStyles[bOpen[5]]))
             if (levelLock[5] == true)
             {
                 audio.clip = sSelect;
@@ -302,7 +302,7 @@ public class LevelSelection1 : MonoBehaviour
                 audio.Play();
             }
         //7
-        if (GUI.Button(new Rect((bwidth + margin) * 2f, bheight + margin, bwidth, bheight), string.Empty + levelNum[6], LevelSkin.customStyles[bOpen[6]]))
+        if (GUI.Button(new Rect((bwidth + margin) * 2f, bheight + margin, bwidth, bheight), levelNum[6], LevelSkin.customStyles[bOpen[6]]))
             if (levelLock[6] == true)
             {
                 audio.clip = sSelect;
@@ -316,7 +316,7 @@ public class LevelSelection1 : MonoBehaviour
             }
 
         //8
-        if (GUI.Button(new Rect((bwidth + margin) * 3f, bheight + margin, bwidth, bheight), string.Empty + levelNum[7], LevelSkin.customStyles[bOpen[7]]))
+        if (GUI.Button(new Rect((bwidth + margin) * 3f, bheight + margin, bwidth, bheight), levelNum[7], LevelSkin.customStyles[bOpen[7]]))
             if (levelLock[7] == true)
             {
                 audio.clip = sSelect;
@@ -329,7 +329,7 @@ public class LevelSelection1 : MonoBehaviour
                 audio.Play();
             }
         //9
-        if (GUI.Button(new Rect(0, (bheight + margin) * 2f, bwidth, bheight), string.Empty + levelNum[8], LevelSkin.customStyles[bOpen[8]]))
+        if (GUI.Button(new Rect(0, (bheight + margin) * 2f, bwidth, bheight), levelNum[8], LevelSkin.customStyles[bOpen[8]]))
             if (levelLock[8] == true)
             {
                 audio.clip = sSelect;
@@ -342,7 +342,7 @@ public class LevelSelection1 : MonoBehaviour
                 audio.Play();
             }
         //10
-        if (GUI.Button(new Rect(bwidth + margin, (bheight + margin) * 2f, bwidth, bheight), string.Empty + levelNum[9], LevelSkin.customStyles[bOpen[9]]))
+        if (GUI.Button(new Rect(bwidth + margin, (bheight + margin) * 2f, bwidth, bheight), levelNum[9], LevelSkin.customStyles[bOpen[9]]))
             if (levelLock[9] == true)
             {
                 audio.clip = sSelect;
@@ -355,7 +355,7 @@ public class LevelSelection1 : MonoBehaviour
                 audio.Play();
             }
         //11
-        if (GUI.Button(new Rect((bwidth + margin) * 2f, (bheight + margin) * 2f, bwidth, bheight), string.Empty + levelNum[10], LevelSkin.customStyles[bOpen[10]]))
+        if (GUI.Button(new Rect((bwidth + margin) * 2f, (bheight + margin) * 2f, bwidth, bheight), levelNum[10], LevelSkin.customStyles[bOpen[10]]))
             if (levelLock[10] == true)
             {
                 audio.clip = sSelect;
@@ -368,7 +368,7 @@ public class LevelSelection1 : MonoBehaviour
                 audio.Play();
             }
         //12
-        if (GUI.Button(new Rect((bwidth + margin) * 3f, (bheight + margin) * 2f, bwidth, bheight), string.Empty + levelNum[11], LevelSkin.customStyles[bOpen[11]]))
+        if (GUI.Button(new Rect((bwidth + margin) * 3f, (bheight + margin) * 2f, bwidth, bheight), levelNum[11], LevelSkin.customStyles[bOpen[11]]))
             if (levelLock[11] == true)
             {
                 audio.clip = sSelect;
@@ -381,7 +381,7 @@ public class LevelSelection1 : MonoBehaviour
                 audio.Play();
             }
         //13
-        if (GUI.Button(new Rect(0, (bheight + margin) * 3f, bwidth, bheight), string.Empty + levelNum[12], LevelSkin.customStyles[bOpen[12]]))
+        if (GUI.Button(new Rect(0, (bheight + margin) * 3f, bwidth, bheight), levelNum[12], LevelSkin.customStyles[bOpen[12]]))
             if (levelLock[12] == true)
             {
                 audio.clip = sSelect;
@@ -394,7 +394,7 @@ public class LevelSelection1 : MonoBehaviour
                 audio.Play();
             }
         //14
-        if (GUI.Button(new Rect(bwidth + margin, (bheight + margin) * 3f, bwidth, bheight), string.Empty + levelNum[13], LevelSkin.customStyles[bOpen[13]]))
+        if (GUI.Button(new Rect(bwidth + margin, (bheight + margin) * 3f, bwidth, bheight), levelNum[13], LevelSkin.customStyles[bOpen[13]]))
             if (levelLock[13] == true)
             {
                 audio.clip = sSelect;
@@ -407,7 +407,7 @@ public class LevelSelection1 : MonoBehaviour
                 audio.Play();
             }
         //15
-        if (GUI.Button(new Rect((bwidth + margin) * 2f, (bheight + margin) * 3f, bwidth, bheight), string.Empty + levelNum[14], LevelSkin.customStyles[bOpen[14]]))
+        if (GUI.Button(new Rect((bwidth + margin) * 2f, (bheight + margin) * 3f, bwidth, bheight), levelNum[14], LevelSkin.customStyles[bOpen[14]]))
             if (levelLock[14] == true)
             {
                 audio.clip = sSelect;
@@ -420,7 +420,7 @@ public class LevelSelection1 : MonoBehaviour
                 audio.Play();
             }
         //16
-        if (GUI.Button(new Rect((bwidth + margin) * 3f, (bheight + margin) * 3f, bwidth, bheight), string.Empty + levelNum[15], LevelSkin.customStyles[bOpen[15]]))
+        if (GUI.Button(new Rect((bwidth + margin) * 3f, (bheight + margin) * 3f, bwidth, bheight), levelNum[15], LevelSkin.customStyles[bOpen[15]]))
             if (levelLock[15] == true)
             {
                 audio.clip = sSelect;
@@ -433,7 +433,7 @@ public class LevelSelection1 : MonoBehaviour
                 audio.Play();
             }
         //17
-        if (GUI.Button(new Rect(0, (bheight + margin) * 4f, bwidth, bheight), string.Empty + levelNum[16], LevelSkin.customStyles[bOpen[16]]))
+        if (GUI.Button(new Rect(0, (bheight + margin) * 4f, bwidth, bheight), levelNum[16], LevelSkin.customStyles[bOpen[16]]))
             if (levelLock[16] == true)
             {
                 audio.clip = sSelect;
@@ -446,7 +446,7 @@ public class LevelSelection1 : MonoBehaviour
                 audio.Play();
             }
         //18
-        if (GUI.Button(new Rect(bwidth + margin, (bheight + margin) * 4f, bwidth, bheight), string.Empty + levelNum[17], LevelSkin.customStyles[bOpen[17]]))
+        if (GUI.Button(new Rect(bwidth + margin, (bheight + margin) * 4f, bwidth, bheight), levelNum[17], LevelSkin.customStyles[bOpen[17]]))
             if (levelLock[17] == true)
             {
                 audio.clip = sSelect;
@@ -459,7 +459,7 @@ public class LevelSelection1 : MonoBehaviour
                 audio.Play();
             }
         //19
-        if (GUI.Button(new Rect((bwidth + margin) * 2f, (bheight + margin) * 4f, bwidth, bheight), string.Empty + levelNum[18], LevelSkin.customStyles[bOpen[18]]))
+        if (GUI.Button(new Rect((bwidth + margin) * 2f, (bheight + margin) * 4f, bwidth, bheight), levelNum[18], LevelSkin.customStyles[bOpen[18]]))
             if (levelLock[18] == true)
             {
                 audio.clip = sSelect;
@@ -472,7 +472,7 @@ public class LevelSelection1 : MonoBehaviour
                 audio.Play();
             }
         //20
-        if (GUI.Button(new Rect((bwidth + margin) * 3f, (bheight + margin) * 4f, bwidth, bheight), string.Empty + levelNum[19], LevelSkin.customStyles[bOpen[19]]))
+        if (GUI.Button(new Rect((bwidth + margin) * 3f, (bheight + margin) * 4f, bwidth, bheight), levelNum[19], LevelSkin.customStyles[bOpen[19]]))
             if (levelLock[19] == true)
             {
                 audio.clip = sSelect;
