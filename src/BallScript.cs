@@ -286,10 +286,7 @@ public class BallScript : MonoBehaviour {
 	
 	
 	static public float BallForce(){
-		float ForceProp;
-		
-		ForceProp = 1;
-		return ForceProp;
+		return 1;
 	}
 	
 	static public void setGameOver(bool G){
